@@ -41,7 +41,7 @@ namespace OpenHardwareMonitor.Hardware
         public void Update()
         {
             Sensors.Clear();
-            foreach (string input in Directory.GetFiles(Folder, "*_input").Order())
+            foreach (string input in Directory.GetFiles(Folder, "temp*_input").Concat(Directory.GetFiles(Folder, "fan*_input")).Order())
             {
                 string id = Path.GetFileName(input).Replace("_input", "");
                 string label = Path.Combine(Folder, id + "_label");
@@ -49,7 +49,7 @@ namespace OpenHardwareMonitor.Hardware
                 float value = float.Parse(File.ReadAllText(input));
                 if (id.StartsWith("temp"))
                     Sensors.Add(new Sensor { SensorType = SensorType.Temperature, Name = name, Value = value / 1000 });
-                if (id.StartsWith("fan"))
+                else
                     Sensors.Add(new Sensor { SensorType = SensorType.Fan, Name = name, Value = value });
             }
         }
