@@ -60,6 +60,8 @@ namespace CPU_Temperature
             // thread-pool threads, so without this read Main would return and the program would
             // end before any tick.
             Console.ReadLine(); 
+            timer.Stop();
+            MyComputer.Close();
         }
     }
 }

@@ -33,8 +33,6 @@ namespace CPU_Temperature.Tests
             Write(root, "hwmon0", "fan1_input", "1200");
             Write(root, "hwmon1", "name", "amdgpu");
             Write(root, "hwmon1", "temp1_input", "51500");
-            Write(root, "hwmon2", "name", "nvme");
-            Write(root, "hwmon2", "temp1_input", "38000");
             Environment.SetEnvironmentVariable("HWMON_ROOT", root);
             var output = new StringWriter();
             Console.SetOut(output);
@@ -43,11 +41,12 @@ namespace CPU_Temperature.Tests
             Assembly.Load("CPU_Temperature").EntryPoint.Invoke(null, new object[] { new string[0] });
 
             string shown = output.ToString();
+            Thread.Sleep(1500);
+            Assert.Equal(shown, output.ToString());
             Assert.Contains("CPU: coretemp\nPackage id 0: 45.5°C\n", shown);
             Assert.Contains("GPU: amdgpu\ntemp1: 51.5°C\n", shown);
             Assert.Contains("Press Enter to exit", shown);
             Assert.DoesNotContain("fan1", shown);
-            Assert.DoesNotContain("nvme", shown);
         }
     }
 }

@@ -29,6 +29,8 @@ namespace OpenHardwareMonitor.Hardware
                     Hardware.Add(new Hardware { HardwareType = HardwareType.GPU, Name = name, Folder = folder });
             }
         }
+
+        public void Close() => Hardware.Clear();
     }
 
     public class Hardware
